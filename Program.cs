@@ -22,7 +22,7 @@ public class Scene
 
     public Scene()
     {
-        (Previewer.target, Previewer.scale, Time.deltaTime) = (new GameObject(), 2, 0.02f);
+        (Previewer.target, Previewer.scale, Previewer.transform.position, Time.deltaTime) = (new GameObject(), 2, Vector3.One, 0.02f);
         (Zoom.cam, Zoom.target) = (Zoom.gameObject.AddComponent<Camera>(), Previewer.transform);
         Pivoted.AddComponent<MeshFilter>().mesh = Mesh;
         Child.parent = Pivoted.transform;

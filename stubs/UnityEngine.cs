@@ -7,7 +7,6 @@ namespace UnityEngine;
 
 public static class Extensions
 {
-    extension(Vector3) { public static Vector3 zero => default; }
     extension(Quaternion) { public static Quaternion identity => Quaternion.Identity; }
 }
 

@@ -18,10 +18,10 @@ public class ScriptTests
     }
 
     [Fact]
-    public void AwakeSpawnsScaledCopyAtOrigin()
+    public void AwakeSpawnsScaledCopyAtPreviewer()
     {
         Transform copy = scene.Previewer.transform.GetChild(0);
-        Assert.Equal((Vector3.Zero, new Vector3(2)), (copy.position, copy.localScale));
+        Assert.Equal((Vector3.One, new Vector3(2)), (copy.position, copy.localScale));
     }
 
     [Fact]

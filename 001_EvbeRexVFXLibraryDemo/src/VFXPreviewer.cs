@@ -12,7 +12,7 @@ namespace EvbeRex.VFXLibrary.Demo
         void Awake()
         {
             // Instantiate the target object
-            GameObject spawnedObject = Instantiate(target, Vector3.zero, Quaternion.identity, this.transform);
+            GameObject spawnedObject = Instantiate(target, transform.position, Quaternion.identity, this.transform);
             // This is local scale, so the visible size is also multiplied by this object's scale
             // as parent.
             spawnedObject.transform.localScale = new Vector3(scale, scale, scale);
