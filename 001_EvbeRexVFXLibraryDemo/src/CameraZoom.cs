@@ -12,9 +12,8 @@ namespace EvbeRex.VFXLibrary.Demo
 
         void Update()
         {
-            float distanceSign = Input.mouseScrollDelta.y;
             // Positive wheel delta shrinks the distance, zooming toward the target.
-            distance -= distanceSign * Time.deltaTime * speed;
+            distance -= Input.mouseScrollDelta.y * Time.deltaTime * speed;
 
             // The camera keeps its rotation and sits distance units back along its own forward
             // axis.
